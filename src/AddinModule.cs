@@ -322,6 +322,33 @@ namespace renraVo
             finally { }
         }
 
+        /// <summary>
+        /// Archives a mail, meeting or report item. The item is saved as a .msg file in the temp
+        /// folder and printed to the evtaLor Printer. A mail is sent after it has been archived.
+        /// </summary>
+        private void doArchiveMail(object item, bool sendMail, bool doMass)
+        {
+            // Sending applies to mails only, and a mail without recipients is not archived either.
+            MailItem mailItem = item as MailItem;
+            if (sendMail && mailItem != null && !this.checkMailItem(mailItem))
+                return;
+
+            string subject = this.OLLateBoundPropertyGetHelper(item, "Subject") as string;
+            string name = (String.IsNullOrEmpty(subject) ? "Nachricht" : subject) + ".msg";
+            // The file is kept in tmpFileList and deleted when the add-in unloads.
+            string fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString() + ".msg");
+            this.tmpFileList.Add(fileName);
+            item.GetType().InvokeMember("SaveAs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public, null, item, new object[] { fileName, OlSaveAsType.olMSG }, CultureInfo.CurrentCulture);
+
+            if (!this.doArchiveAttachment(fileName, name, doMass)) {
+                MessageBox.Show("Die Nachricht: " + name + " wurde nicht archiviert!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+
+            if (sendMail && mailItem != null)
+                mailItem.Send();
+        }
+
         public void WaitForConnectionCallBack(IAsyncResult result)
         {
         }
@@ -540,7 +567,7 @@ namespace renraVo
             // Each print job gets its own pipe named after its job id, so the printer side can
             // only reach the call that submitted that job. The pipe allows one instance, and
             // message mode keeps the ID in a single read.
-            this.pipeServer = new NamedPipeServerStream(string.Format("evtaLorPrinterPipe{0}", jobid), PipeDirection.InOut, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous);
+            this.pipeServer = new NamedPipeServerStream(string.Format("evtaLorPrinterPipe{0}", jobid), PipeDirection.InOut, 1, (Environment.OSVersion.Platform == PlatformID.Win32NT) ? PipeTransmissionMode.Message : PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
             WaitHandle handle;
 
             // Waiting starts asynchronously so the loop below can poll the job status while no
@@ -574,8 +601,8 @@ namespace renraVo
                 }
             }
             // The asynchronous wait has already signalled by this point. This call only completes
-            // the connection before reading.
-            this.pipeServer.WaitForConnection();
+            // the connection before reading, where the platform has not done so already.
+            if (!this.pipeServer.IsConnected) this.pipeServer.WaitForConnection();
 
             // Buffer to store received data
             byte[] bRequest = new byte[1024];
@@ -589,8 +616,8 @@ namespace renraVo
             // send ok
             pipeServer.Write(okbuffer, 0, okbuffer.Length);
             // The "OK" reply must be fully taken by the client before the pipe is closed, or the
-            // client may miss it.
-            pipeServer.WaitForPipeDrain();
+            // client may miss it. Only Windows can wait for the drain.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) pipeServer.WaitForPipeDrain();
             pipeServer.Close();
             pipeServer.Dispose();
             this.pipeServer = null;
@@ -657,6 +684,58 @@ namespace renraVo
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Archives the active document, workbook or presentation by printing it to the evtaLor
+        /// Printer. In Outlook the opened item is archived instead.
+        /// </summary>
+        private bool SaveToEvtaLor()
+        {
+            if (OutlookApp() != null)
+            {
+                this.doArchiveMail(false);
+                return true;
+            }
+
+            // A second call while one is running (a close prompt during a save) does nothing.
+            if (saveIsRunning)
+                return false;
+            saveIsRunning = true;
+            try
+            {
+                if (!this.checkPrinter("evtaLor Printer"))
+                {
+                    MessageBox.Show("Der " + "evtaLor" + " Drucker konnte nicht gefunden werden!", "Fehler");
+                    return false;
+                }
+
+                this.setDefaultPrinter("evtaLor Printer");
+                Module.StartGetJobId("evtaLor Printer");
+                if (WordApp() != null)
+                    WordApp().ActiveDocument.PrintOut();
+                else if (ExcelApp() != null)
+                    ExcelApp().ActiveWorkbook.PrintOut();
+                else if (PowerPointApp() != null)
+                    PowerPointApp().ActivePresentation.PrintOut();
+                uint jobid = (uint)Module.GetJobId();
+                Module.EndGetJobId();
+
+                // The printer sends the new ID back; "-1" means the job ended without one.
+                string docId = this.waitForDocId(jobid);
+                if (docId != "-1")
+                {
+                    this.setDocId(docId);
+                    this.setSaved();
+                    return true;
+                }
+                this.setUnsaved();
+                return false;
+            }
+            finally
+            {
+                saveIsRunning = false;
+            }
         }
 
         private bool setDefaultPrinter(string printername)
@@ -1075,12 +1154,12 @@ namespace renraVo
                 doMass = frmLoALevels.isMassClassification();
             }
             else {
-                // With zero or one attachment, the first enumerator element is taken without
-                // checking MoveNext. This adds a null entry when the list is empty.
+                // With zero or one attachment, the first enumerator element is taken if there is
+                // one, so an empty list stays empty.
                 al = new System.Collections.ArrayList();
                 System.Collections.IEnumerator enumerator = attachmentList.GetEnumerator();
-                enumerator.MoveNext();
-                al.Add(enumerator.Current);
+                if (enumerator.MoveNext())
+                    al.Add(enumerator.Current);
             }
 
             if ((al != null) && (al.Count > 0)) {
@@ -1132,6 +1211,43 @@ namespace renraVo
             if (dir.Exists)
                 dir.Delete(true);
 
+        }
+
+        /// <summary>
+        /// Prints the bytes of a file as a job named name to the evtaLor Printer and waits for the
+        /// new document ID. With doMass the ID is kept for the mass classification.
+        /// </summary>
+        private bool doArchiveAttachment(string fileName, string name, bool doMass)
+        {
+            uint jobid;
+            try
+            {
+                PrintQueue printQueue = new PrintQueue(new LocalPrintServer(), "evtaLor Printer");
+                PrintSystemJobInfo job = printQueue.AddJob(name);
+                byte[] data = System.IO.File.ReadAllBytes(fileName);
+                using (System.IO.Stream jobStream = job.JobStream)
+                {
+                    jobStream.Write(data, 0, data.Length);
+                }
+                jobid = (uint)job.JobIdentifier;
+            }
+            catch (System.Exception)
+            {
+                // No printer, or the job could not be written.
+                return false;
+            }
+
+            string docId = this.waitForDocId(jobid);
+            if (docId == "-1")
+                return false;
+
+            if (doMass)
+            {
+                this.docIdList.Add(docId);
+                if (this.currentProfile == null)
+                    this.currentProfile = this.OLLateBoundPropertyGetHelper(this.OutlookApp().Session, "CurrentProfileName") as string;
+            }
+            return true;
         }
 
         private void anhangArchivieren()
@@ -1208,6 +1324,12 @@ namespace renraVo
                 MessageBox.Show("Eine Systemkomponente konnte nicht gefunden werden!", "Abbruch");
                 return;
             }
+        }
+
+        // The handle of Outlook's main window stands for the inspector's and the explorer's window.
+        private IntPtr GetOutlookWindowHandle(Inspector inspector)
+        {
+            return System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle;
         }
 
         // Wraps a value in quotes so it is passed as a single command line argument.
