@@ -4,15 +4,17 @@
 using System;
 using System.IO;
 using Microsoft.Win32;
-using OfficeStandIn;
 
 static class Program
 {
+    // The spool folder of the spooler stand-in (stubs/Printing.cs).
+    static readonly string spool = Environment.GetEnvironmentVariable("EVTALOR_SPOOL") ?? Path.Combine(Path.GetTempPath(), "evtaLorSpool");
+
     static int Main(string[] args)
     {
         if (Array.IndexOf(args, "-install") >= 0)
         {
-            Spooler.Install(Spooler.EvtaLorPrinter);
+            Directory.CreateDirectory(Path.Combine(spool, "evtaLor Printer"));
             string folder = Path.GetDirectoryName(Path.GetFullPath(typeof(Program).Assembly.Location));
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\calvotec gmbh\evtaLor Printer", "InstallPath", folder);
             Console.WriteLine("evtaLor Printer installiert: " + folder);
@@ -29,7 +31,7 @@ static class Program
         string record = "Massenklassifizierung: IDs " + args[i + 1] + " Profil " + profile;
         foreach (string id in args[i + 1].Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
         {
-            string folder = Path.Combine(Spooler.ArchiveFolder, id);
+            string folder = Path.Combine(spool, "archive", id);
             if (!Directory.Exists(folder))
             {
                 Console.Error.WriteLine("Unbekannte ID " + id);
