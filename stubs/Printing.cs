@@ -70,12 +70,14 @@ namespace OfficeStandIn
         }
 
         /// <summary>The evtaLor Printer: archives the job, sends the new ID to the pipe of the job
-        /// and waits for "OK"; with no pipe server after a few seconds the job ends without an ID.</summary>
+        /// and waits for "OK"; when archiving fails, or with no pipe server after a few seconds,
+        /// the job ends without an ID.</summary>
         private static void Device(string file, int job, string name, byte[] data)
         {
-            string docId = Archive(name, data);
+            string docId = "";
             try
             {
+                docId = Archive(name, data);
                 using (var pipe = new NamedPipeClientStream(".", "evtaLorPrinterPipe" + job, PipeDirection.InOut))
                 {
                     pipe.Connect(5000);
