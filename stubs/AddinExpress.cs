@@ -26,7 +26,7 @@ namespace AddinExpress.MSO
 
     public enum ADXRibbonXControlSize { Regular, Large }
 
-    public enum ADXMsoButtonStyle { msoButtonAutomatic, msoButtonIcon, msoButtonCaption, msoButtonIconAndCaption }
+    public enum ADXMsoButtonStyle { msoButtonIconAndCaption = 3 }
 
     [Flags]
     public enum ADXOlInspectorItemTypes { }
@@ -38,16 +38,9 @@ namespace AddinExpress.MSO
         public bool Cancel { get; set; }
     }
 
-    public class ADXHostBeforeActionEventArgs : ADXCancelEventArgs
-    {
-        public ADXHostBeforeActionEventArgs(object hostObject) { HostObject = hostObject; }
-        public object HostObject { get; private set; }
-    }
+    public class ADXHostBeforeActionEventArgs : ADXCancelEventArgs { }
 
-    public class ADXPowerPointPresentationBeforeCloseEventArgs : ADXHostBeforeActionEventArgs
-    {
-        public ADXPowerPointPresentationBeforeCloseEventArgs(object presentation) : base(presentation) { }
-    }
+    public class ADXPowerPointPresentationBeforeCloseEventArgs : ADXHostBeforeActionEventArgs { }
 
     public delegate void ADXEvents_EventHandler(object sender, EventArgs e);
     public delegate void ADXClick_EventHandler(object sender);

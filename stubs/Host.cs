@@ -231,7 +231,7 @@ namespace OfficeStandIn
             OfficeFile document = Active();
             if (word != null)
             {
-                var e = new ADXHostBeforeActionEventArgs(document);
+                var e = new ADXHostBeforeActionEventArgs();
                 All<ADXWordAppEvents>().ToList().ForEach(w => w.RaiseDocumentBeforeClose(e));
                 if (e.Cancel) return;
                 if (!((Word.Document)document).Saved) output.WriteLine("Word: Änderungen verworfen.");
@@ -240,7 +240,7 @@ namespace OfficeStandIn
             }
             else if (excel != null)
             {
-                var e = new ADXHostBeforeActionEventArgs(document);
+                var e = new ADXHostBeforeActionEventArgs();
                 All<ADXExcelAppEvents>().ToList().ForEach(x => x.RaiseWorkbookBeforeClose(e));
                 if (e.Cancel) return;
                 if (!((Excel.Workbook)document).Saved) output.WriteLine("Excel: Änderungen verworfen.");
@@ -250,7 +250,7 @@ namespace OfficeStandIn
             }
             else
             {
-                var e = new ADXPowerPointPresentationBeforeCloseEventArgs(document);
+                var e = new ADXPowerPointPresentationBeforeCloseEventArgs();
                 All<ADXPowerPointAppEvents>().ToList().ForEach(p => p.RaisePresentationBeforeClose(e));
                 if (e.Cancel) return;
                 if (((PowerPoint.Presentation)document).Saved != Microsoft.Office.Core.MsoTriState.msoTrue) output.WriteLine("PowerPoint: Änderungen verworfen.");

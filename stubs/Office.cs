@@ -13,8 +13,8 @@ using Microsoft.Office.Core;
 namespace Microsoft.Office.Core
 {
     public enum MsoTriState { msoFalse = 0, msoTrue = -1 }
-    public enum MsoDocProperties { msoPropertyTypeNumber = 1, msoPropertyTypeBoolean = 2, msoPropertyTypeDate = 3, msoPropertyTypeString = 4 }
-    public enum MsoAppLanguageID { msoLanguageIDInstall = 1, msoLanguageIDUI = 2 }
+    public enum MsoDocProperties { msoPropertyTypeString = 4 }
+    public enum MsoAppLanguageID { msoLanguageIDUI = 2 }
     public enum MsoControlType { msoControlButton = 1 }
 
     public class DocumentProperty
@@ -28,14 +28,12 @@ namespace Microsoft.Office.Core
     public class DocumentProperties : IEnumerable
     {
         internal readonly List<DocumentProperty> items = new List<DocumentProperty>();
-        public int Count { get { return items.Count; } }
-
         /// <summary>A property that is not there throws, as Office does.</summary>
         public DocumentProperty this[object index]
         {
             get
             {
-                DocumentProperty p = index is int ? items.ElementAtOrDefault((int)index - 1) : items.Find(i => i.Name == (string)index);
+                DocumentProperty p = items.Find(i => i.Name == (string)index);
                 if (p == null)
                     throw new ArgumentException("Invalid procedure call or argument", "index");
                 return p;
@@ -103,8 +101,6 @@ namespace OfficeStandIn
         }
 
         public void Type(string text) { Text += text + Environment.NewLine; saved = false; }
-
-        public void SaveAs(string file) { Name = System.IO.Path.GetFileName(file); Path = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file)); Save(); }
 
         public void Save()
         {
@@ -186,7 +182,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 namespace Microsoft.Office.Interop.Outlook
 {
-    public enum OlSaveAsType { olTXT = 0, olMSG = 3 }
+    public enum OlSaveAsType { olMSG = 3 }
 
     public class _Application
     {
@@ -246,14 +242,13 @@ namespace Microsoft.Office.Interop.Outlook
     public abstract class OutlookItem
     {
         public string Subject { get; set; }
-        public string Body { get; set; } = "";
         public Attachments Attachments { get; } = new Attachments();
 
-        /// <summary>Writes the item as a file: its subject, the attachments' names and its body.</summary>
+        /// <summary>Writes the item as a file: its subject and the attachments' names.</summary>
         public void SaveAs(string path, object type)
         {
             var names = Attachments.Cast<Attachment>().Select(a => a.FileName);
-            File.WriteAllText(path, "Betreff: " + Subject + "\r\nAnhänge: " + string.Join(", ", names) + "\r\n\r\n" + Body);
+            File.WriteAllText(path, "Betreff: " + Subject + "\r\nAnhänge: " + string.Join(", ", names));
         }
     }
 

@@ -35,8 +35,6 @@ namespace OfficeStandIn
 
         public static bool IsInstalled(string queue) { return queue != null && Directory.Exists(System.IO.Path.Combine(Root, queue)); }
 
-        public static void Install(string queue) { Directory.CreateDirectory(System.IO.Path.Combine(Root, queue)); }
-
         /// <summary>Takes the next job number for a queue.</summary>
         public static int CreateJob(string queue)
         {
@@ -109,7 +107,7 @@ namespace System.Printing
 {
     public class LocalPrintServer { }
 
-    public class PrintQueue : IDisposable
+    public class PrintQueue
     {
         private readonly string name;
 
@@ -122,8 +120,6 @@ namespace System.Printing
         }
 
         public PrintSystemJobInfo AddJob(string jobName) { return new PrintSystemJobInfo(name, jobName); }
-
-        public void Dispose() { }
     }
 
     public class PrintQueueException : Exception
