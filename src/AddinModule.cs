@@ -677,7 +677,8 @@ namespace renraVo
             {
                 // A printer counts as present if a queue with this name can be opened on the local
                 // print server.
-                folderPrintQueue = new PrintQueue(new LocalPrintServer(), printername);
+                using (LocalPrintServer printServer = new LocalPrintServer())
+                using (folderPrintQueue = new PrintQueue(printServer, printername)) { }
             }
             catch (System.Exception)
             {
@@ -755,6 +756,7 @@ namespace renraVo
                 // The info file holds Base64 text. Once decoded as UTF-8, its fields are split at
                 // U+FEFF, and the second field is taken as the document ID.
                 byte[] decbuff = Convert.FromBase64String(reader.ReadToEnd()); //Convert the base64 string to byte array.
+                reader.Close();
                 String[] strArr = utf8.GetString(decbuff).Split(charArr);
                 if (strArr.Length > 1) {
                     this.setDocId(strArr[1]);
@@ -1143,6 +1145,9 @@ namespace renraVo
                 dir.Create();
 
             System.Collections.ArrayList al;
+            // Only the mass classification of a selection owns the IDs of a document item and
+            // classifies them itself. A single call classifies here, as for mails.
+            bool callerClassifies = doMass && isDocument;
 
             // Show the selection of Attachments if the mail has more than one attachments.
             if (attachmentList.Count > 1) {
@@ -1152,6 +1157,7 @@ namespace renraVo
                 frmLoALevels.ShowDialog();
                 al = frmLoALevels.getSelectedAttachments();
                 doMass = frmLoALevels.isMassClassification();
+                frmLoALevels.Dispose();
             }
             else {
                 // With zero or one attachment, the first enumerator element is taken if there is
@@ -1164,10 +1170,8 @@ namespace renraVo
 
             if ((al != null) && (al.Count > 0)) {
 
-                // When called for a document item, the caller owns the collected IDs and the
-                // profile and runs the mass classification itself. They are only reset here for
-                // single mails.
-                if (doMass == true && isDocument == false) {
+                // When the caller owns the collected IDs and the profile, they are not reset here.
+                if (doMass == true && !callerClassifies) {
                     this.docIdList.Clear();
                     this.currentProfile = null;
                 }
@@ -1198,9 +1202,9 @@ namespace renraVo
                 }
             }
 
-            // The mass classification only runs here for non-document calls that collected at
-            // least one ID. The state is then cleared so the next run starts fresh.
-            if (doMass && (this.docIdList.Count > 0) && isDocument == false) {
+            // The mass classification only runs here for calls whose caller does not classify and
+            // that collected at least one ID. The state is then cleared so the next run starts fresh.
+            if (doMass && (this.docIdList.Count > 0) && !callerClassifies) {
                 this.doMassClassify();
 
                 this.currentProfile = null;
@@ -1222,14 +1226,17 @@ namespace renraVo
             uint jobid;
             try
             {
-                PrintQueue printQueue = new PrintQueue(new LocalPrintServer(), "evtaLor Printer");
-                PrintSystemJobInfo job = printQueue.AddJob(name);
-                byte[] data = System.IO.File.ReadAllBytes(fileName);
-                using (System.IO.Stream jobStream = job.JobStream)
+                using (LocalPrintServer printServer = new LocalPrintServer())
+                using (PrintQueue printQueue = new PrintQueue(printServer, "evtaLor Printer"))
                 {
-                    jobStream.Write(data, 0, data.Length);
+                    PrintSystemJobInfo job = printQueue.AddJob(name);
+                    byte[] data = System.IO.File.ReadAllBytes(fileName);
+                    using (System.IO.Stream jobStream = job.JobStream)
+                    {
+                        jobStream.Write(data, 0, data.Length);
+                    }
+                    jobid = (uint)job.JobIdentifier;
                 }
-                jobid = (uint)job.JobIdentifier;
             }
             catch (System.Exception)
             {

@@ -33,10 +33,10 @@ namespace renraVo
         public static extern Int32 StartGetJobId(string printer);
 
         /// <summary>
-        /// The handle comes back as Int32, which only holds a 32-bit address; zero means the load
-        /// failed.
+        /// The handle comes back as IntPtr, which holds a full address in 32-bit and 64-bit
+        /// processes; zero means the load failed.
         /// </summary>
         [DllImport("kernel32.dll", EntryPoint = "LoadLibrary", CharSet = CharSet.Auto, SetLastError = true)]
-        public static extern Int32 LoadLibrary(string Name);
+        public static extern IntPtr LoadLibrary(string Name);
     }
 }

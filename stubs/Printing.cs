@@ -105,9 +105,12 @@ namespace OfficeStandIn
 
 namespace System.Printing
 {
-    public class LocalPrintServer { }
+    public class LocalPrintServer : IDisposable
+    {
+        public void Dispose() { }
+    }
 
-    public class PrintQueue
+    public class PrintQueue : IDisposable
     {
         private readonly string name;
 
@@ -120,6 +123,8 @@ namespace System.Printing
         }
 
         public PrintSystemJobInfo AddJob(string jobName) { return new PrintSystemJobInfo(name, jobName); }
+
+        public void Dispose() { }
     }
 
     public class PrintQueueException : Exception

@@ -110,7 +110,7 @@ int SetDefaultPrinter(const char *name)
 }
 
 /* The dllmap has loaded this library already; the handle is only checked for zero. */
-int LoadLibrary(const char *name)
+void *LoadLibrary(const char *name)
 {
-    return 1;
+    return (void *) 1;
 }

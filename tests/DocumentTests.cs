@@ -78,7 +78,8 @@ namespace renraVo.Tests
         {
             string doc = MakeFile("vertrag.docx", "Vertrag");
             MakeInfo(doc, "42");
-            Assert.Contains("evtaLorDocId = 42", Run("word", "open " + doc, "props"));
+            // The info file is not held open, so it can be written again while the document is.
+            Assert.Contains("evtaLorDocId = 42", Run("word", "open " + doc, "props", (Action<Host>)(h => MakeInfo(doc, "43"))));
             string slides = MakeFile("vortrag.pptx", "Folien");
             MakeInfo(slides, "7");
             Assert.Contains("evtaLorDocId = 7", Run("powerpoint", "open " + slides, "props"));

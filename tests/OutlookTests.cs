@@ -69,6 +69,10 @@ namespace renraVo.Tests
             Assert.StartsWith("c.pdf:C|", Archived(3));
             Assert.Equal("Massenklassifizierung: IDs 2;3; Profil Outlook", Classification(2));
             Assert.Equal(Classification(2), Classification(3));
+
+            // A document item archived on its own classifies the checked attachments as well.
+            Run("outlook", "document " + a + " " + b, "select 1", "click 1", "toggle b.pdf", "toggle Massenklassifizierung", "Ok");
+            Assert.Equal("Massenklassifizierung: IDs 4;5; Profil Outlook", Classification(5));
         }
 
         [Fact]
