@@ -53,8 +53,8 @@ namespace renraVo
         private void ecoDMSOLExplorerArchivierenButton_Click(object sender)
         {
             // Selection is 1-based in Outlook, so the loop runs from 1 to Count.
-            Explorer application = OutlookApp().ActiveExplorer();
-            if (application.Selection.Count > 0)
+            Explorer explorer = OutlookApp().ActiveExplorer();
+            if (explorer.Selection.Count > 0)
             {
                 // Reset the current profile before archiving.
                 currentProfile = null;
@@ -62,17 +62,17 @@ namespace renraVo
                 docIdList.Clear();
 
                 // Archive all elements as single elements.
-                for (int i = 1; i <= application.Selection.Count; i++) {
+                for (int i = 1; i <= explorer.Selection.Count; i++) {
                     // Each item is tried as a mail, a document, a meeting and then a report. The
                     // first type that matches is archived; any other type is reported as
                     // unsupported.
-                    MailItem mailItem = application.Selection[i] as MailItem;
+                    MailItem mailItem = explorer.Selection[i] as MailItem;
                     if (mailItem != null) {
                         this.doArchiveMail(mailItem, false, false);
                         continue;
                     }
 
-                    DocumentItem documentItem = application.Selection[i] as DocumentItem;
+                    DocumentItem documentItem = explorer.Selection[i] as DocumentItem;
                     if (documentItem != null)
                     {
                         // Document items have no mail body to archive, so only their attachments
@@ -81,14 +81,14 @@ namespace renraVo
                         continue;
                     }
 
-                    MeetingItem meetingItem = application.Selection[i] as MeetingItem;
+                    MeetingItem meetingItem = explorer.Selection[i] as MeetingItem;
                     if (meetingItem != null)
                     {
                         this.doArchiveMail(meetingItem, false, false);
                         continue;
                     }
 
-                    ReportItem reportItem = application.Selection[i] as ReportItem;
+                    ReportItem reportItem = explorer.Selection[i] as ReportItem;
                     if (reportItem != null)
                     {
                         this.doArchiveMail(reportItem, false, false);
@@ -105,8 +105,8 @@ namespace renraVo
         /// </summary>
         private void evtaLorOlExplorerMassClassify_Click(object sender)
         {
-            Explorer application = OutlookApp().ActiveExplorer();
-            if (application.Selection.Count > 0)
+            Explorer explorer = OutlookApp().ActiveExplorer();
+            if (explorer.Selection.Count > 0)
             {
                 // Reset the current profile before archiving.
                 currentProfile = null;
@@ -114,18 +114,18 @@ namespace renraVo
                 docIdList.Clear();
 
                 // Archive all elements and checks for a mass archive or single archive.
-                for (int i = 1; i <= application.Selection.Count; i++)
+                for (int i = 1; i <= explorer.Selection.Count; i++)
                 {
                     // The profile and the ID list were reset above, so the IDs from this selection
                     // are classified together.
-                    MailItem mailItem = application.Selection[i] as MailItem;
+                    MailItem mailItem = explorer.Selection[i] as MailItem;
                     if (mailItem != null)
                     {
                         this.doArchiveMail(mailItem, false, true);
                         continue;
                     }
 
-                    DocumentItem documentItem = application.Selection[i] as DocumentItem;
+                    DocumentItem documentItem = explorer.Selection[i] as DocumentItem;
                     if (documentItem != null)
                     {
                         // Attachments of document items collect their IDs into the shared list,
@@ -134,14 +134,14 @@ namespace renraVo
                         continue;
                     }
 
-                    MeetingItem meetingItem = application.Selection[i] as MeetingItem;
+                    MeetingItem meetingItem = explorer.Selection[i] as MeetingItem;
                     if (meetingItem != null)
                     {
                         this.doArchiveMail(meetingItem, true, true);
                         continue;
                     }
 
-                    ReportItem reportItem = application.Selection[i] as ReportItem;
+                    ReportItem reportItem = explorer.Selection[i] as ReportItem;
                     if (reportItem != null)
                     {
                         this.doArchiveMail(reportItem, true, true);
@@ -162,18 +162,18 @@ namespace renraVo
         {
             try
             {
-                Explorer application = explorer as Explorer;
-                if (application != null) {
+                Explorer changedExplorer = explorer as Explorer;
+                if (changedExplorer != null) {
                     // Mass classification is only offered for two or more selected items. A single
                     // item can only be archived on its own.
-                    if (application.Selection.Count == 0)
+                    if (changedExplorer.Selection.Count == 0)
                     {
                         ecoDMSOLExplorerArchivierenButton.Enabled = false;
                         evtaLorOlExplorerMassClassify.Enabled = false;
                         adxRibbonButtonOLArchivieren.Enabled = false;
                         adxRibbonButtonOLMassClassify.Enabled = false;
                     }
-                    else if (application.Selection.Count == 1)
+                    else if (changedExplorer.Selection.Count == 1)
                     {
                         ecoDMSOLExplorerArchivierenButton.Enabled = true;
                         evtaLorOlExplorerMassClassify.Enabled = false;
@@ -295,28 +295,28 @@ namespace renraVo
             try
             {
 
-                MailItem m = inspector.CurrentItem as MailItem;
-                if (m != null)
+                MailItem mailItem = inspector.CurrentItem as MailItem;
+                if (mailItem != null)
                 {
-                    this.doArchiveMail(m, sendMail, false);
+                    this.doArchiveMail(mailItem, sendMail, false);
                     return;
                 }
 
-                MeetingItem n = inspector.CurrentItem as MeetingItem;
-                if (n != null) {
-                    this.doArchiveMail(n, false, false);
+                MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
+                if (meetingItem != null) {
+                    this.doArchiveMail(meetingItem, false, false);
                     return;
                 }
 
-                DocumentItem p = inspector.CurrentItem as DocumentItem;
-                if (p != null) {
-                    this.anhangArchivieren_Attachments(p.Attachments, false, true);
+                DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
+                if (documentItem != null) {
+                    this.anhangArchivieren_Attachments(documentItem.Attachments, false, true);
                     return;
                 }
 
-                ReportItem r = inspector.CurrentItem as ReportItem;
-                if (r != null) {
-                    this.doArchiveMail(r, false, false);
+                ReportItem reportItem = inspector.CurrentItem as ReportItem;
+                if (reportItem != null) {
+                    this.doArchiveMail(reportItem, false, false);
                 }
             }
             finally { }
@@ -1100,20 +1100,20 @@ namespace renraVo
         {
             try
             {
-                MailItem m = inspector.CurrentItem as MailItem;
-                if (m != null)
+                MailItem mailItem = inspector.CurrentItem as MailItem;
+                if (mailItem != null)
                 {
-                    return (m.Attachments.Count > 0);
+                    return (mailItem.Attachments.Count > 0);
                 }
 
-                MeetingItem n = inspector.CurrentItem as MeetingItem;
-                if (n != null) {
-                    return (n.Attachments.Count > 0);
+                MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
+                if (meetingItem != null) {
+                    return (meetingItem.Attachments.Count > 0);
                 }
 
-                DocumentItem p = inspector.CurrentItem as DocumentItem;
-                if (p != null) {
-                    return (p.Attachments.Count > 0);
+                DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
+                if (documentItem != null) {
+                    return (documentItem.Attachments.Count > 0);
                 }
             }
             finally { }
@@ -1122,9 +1122,9 @@ namespace renraVo
 
         private bool checkIfNewMail(Inspector inspector)
         {
-            MailItem m = inspector.CurrentItem as MailItem;
-            if (m != null)
-                return !(m.Sent);
+            MailItem mailItem = inspector.CurrentItem as MailItem;
+            if (mailItem != null)
+                return !(mailItem.Sent);
             // Items that are not mails report true, so they get the compose button state.
             return true;
         }
@@ -1144,31 +1144,31 @@ namespace renraVo
             if (!dir.Exists)
                 dir.Create();
 
-            System.Collections.ArrayList al;
+            System.Collections.ArrayList selectedAttachments;
             // Only the mass classification of a selection owns the IDs of a document item and
             // classifies them itself. A single call classifies here, as for mails.
             bool callerClassifies = doMass && isDocument;
 
             // Show the selection of Attachments if the mail has more than one attachments.
             if (attachmentList.Count > 1) {
-                evtaLorMailAttachments frmLoALevels = new evtaLorMailAttachments();
+                evtaLorMailAttachments attachmentsDialog = new evtaLorMailAttachments();
 
-                frmLoALevels.showItems(attachmentList);
-                frmLoALevels.ShowDialog();
-                al = frmLoALevels.getSelectedAttachments();
-                doMass = frmLoALevels.isMassClassification();
-                frmLoALevels.Dispose();
+                attachmentsDialog.showItems(attachmentList);
+                attachmentsDialog.ShowDialog();
+                selectedAttachments = attachmentsDialog.getSelectedAttachments();
+                doMass = attachmentsDialog.isMassClassification();
+                attachmentsDialog.Dispose();
             }
             else {
                 // With zero or one attachment, the first enumerator element is taken if there is
                 // one, so an empty list stays empty.
-                al = new System.Collections.ArrayList();
+                selectedAttachments = new System.Collections.ArrayList();
                 System.Collections.IEnumerator enumerator = attachmentList.GetEnumerator();
                 if (enumerator.MoveNext())
-                    al.Add(enumerator.Current);
+                    selectedAttachments.Add(enumerator.Current);
             }
 
-            if ((al != null) && (al.Count > 0)) {
+            if ((selectedAttachments != null) && (selectedAttachments.Count > 0)) {
 
                 // When the caller owns the collected IDs and the profile, they are not reset here.
                 if (doMass == true && !callerClassifies) {
@@ -1176,26 +1176,26 @@ namespace renraVo
                     this.currentProfile = null;
                 }
 
-                for (int i = 0; i < al.Count; i++) {
+                for (int i = 0; i < selectedAttachments.Count; i++) {
                     
-                    Attachment o = al[i] as Attachment;
+                    Attachment attachment = selectedAttachments[i] as Attachment;
 
                     // Only the file name part of the attachment name is kept, and it is joined to
                     // the temp folder. The full path is then rebuilt for the check below.
-                    string fileName = System.IO.Path.GetFullPath(System.IO.Path.Combine(dir.FullName, System.IO.Path.GetFileName(o.FileName)));
+                    string fileName = System.IO.Path.GetFullPath(System.IO.Path.Combine(dir.FullName, System.IO.Path.GetFileName(attachment.FileName)));
                     // An attachment whose name would resolve outside the temp folder is skipped
                     // and never written to disk. The comparison ignores case, as Windows paths do.
                     if (!String.Equals(System.IO.Path.GetDirectoryName(fileName), dir.FullName.TrimEnd(System.IO.Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase)) {
-                        MessageBox.Show("Der Anhang: " + o.FileName + " wurde nicht archiviert!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Der Anhang: " + attachment.FileName + " wurde nicht archiviert!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         continue;
                     }
 
                     // The attachment is written to disk first because it is archived from a file.
                     // The file is removed again after archiving, whatever the result.
-                    o.SaveAsFile(fileName);
+                    attachment.SaveAsFile(fileName);
 
-                    if (!this.doArchiveAttachment(fileName, o.FileName, doMass)) {
-                        MessageBox.Show("Der Anhang: " + o.FileName + " wurde nicht archiviert!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    if (!this.doArchiveAttachment(fileName, attachment.FileName, doMass)) {
+                        MessageBox.Show("Der Anhang: " + attachment.FileName + " wurde nicht archiviert!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
 
                     System.IO.File.Delete(fileName);
@@ -1268,10 +1268,10 @@ namespace renraVo
             }
             else
             {
-                MailItem m = inspector.CurrentItem as MailItem;
-                if (m != null)
+                MailItem mailItem = inspector.CurrentItem as MailItem;
+                if (mailItem != null)
                 {
-                    this.anhangArchivieren_Attachments(m.Attachments, false, false);
+                    this.anhangArchivieren_Attachments(mailItem.Attachments, false, false);
                 }
             }
         }
@@ -1372,14 +1372,14 @@ namespace renraVo
         private string getUtf8String(string unicodeString)
         {
             Encoding utf8 = Encoding.UTF8;
-            Encoding iso_8859_1 = Encoding.Unicode;
+            Encoding unicode = Encoding.Unicode;
 
             // The string is encoded as UTF-16 and converted to UTF-8. The UTF-8 bytes are then
             // read back with the system's ANSI code page.
-            byte[] utfBytes = iso_8859_1.GetBytes(unicodeString);
-            byte[] isoBytes = Encoding.Convert(iso_8859_1, utf8, utfBytes);
+            byte[] unicodeBytes = unicode.GetBytes(unicodeString);
+            byte[] utf8Bytes = Encoding.Convert(unicode, utf8, unicodeBytes);
 
-            return Encoding.Default.GetString(isoBytes);
+            return Encoding.Default.GetString(utf8Bytes);
         }
 
         // Function called by the popup in Outlook inspector.
