@@ -993,9 +993,9 @@ namespace renraVo
         {
 
             if (this.isHandledByEvtaLor() == true) {
-                // In PowerPoint, Saved is an MsoTriState and msoTrue is -1, so any other value
-                // counts as unsaved.
-                if ((int)PowerPointApp().ActivePresentation.Saved != -1) {
+                // In PowerPoint, Saved is an MsoTriState, so any value other than msoTrue counts as
+                // unsaved.
+                if (PowerPointApp().ActivePresentation.Saved != MsoTriState.msoTrue) {
                     bool ret = false;
                     while (true) {
                         if (MessageBox.Show("Dokument in " + "evtaLor" + " speichern?", "Wollen Sie das Dokument in " + "evtaLor" + " speichern?", MessageBoxButtons.YesNo) == DialogResult.Yes) {
