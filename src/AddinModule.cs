@@ -292,34 +292,29 @@ namespace renraVo
         {
             Inspector inspector = this.OutlookApp().ActiveInspector();
 
-            try
+            MailItem mailItem = inspector.CurrentItem as MailItem;
+            if (mailItem != null)
             {
-
-                MailItem mailItem = inspector.CurrentItem as MailItem;
-                if (mailItem != null)
-                {
-                    this.doArchiveMail(mailItem, sendMail, false);
-                    return;
-                }
-
-                MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
-                if (meetingItem != null) {
-                    this.doArchiveMail(meetingItem, false, false);
-                    return;
-                }
-
-                DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
-                if (documentItem != null) {
-                    this.anhangArchivieren_Attachments(documentItem.Attachments, false, true);
-                    return;
-                }
-
-                ReportItem reportItem = inspector.CurrentItem as ReportItem;
-                if (reportItem != null) {
-                    this.doArchiveMail(reportItem, false, false);
-                }
+                this.doArchiveMail(mailItem, sendMail, false);
+                return;
             }
-            finally { }
+
+            MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
+            if (meetingItem != null) {
+                this.doArchiveMail(meetingItem, false, false);
+                return;
+            }
+
+            DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
+            if (documentItem != null) {
+                this.anhangArchivieren_Attachments(documentItem.Attachments, false, true);
+                return;
+            }
+
+            ReportItem reportItem = inspector.CurrentItem as ReportItem;
+            if (reportItem != null) {
+                this.doArchiveMail(reportItem, false, false);
+            }
         }
 
         /// <summary>
@@ -392,30 +387,18 @@ namespace renraVo
         {
             if (WordApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
-                    deleteEvtaLorDocId(properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
+                deleteEvtaLorDocId(properties);
             }
             else if (ExcelApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
-                    deleteEvtaLorDocId(properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
+                deleteEvtaLorDocId(properties);
             }
             else if (PowerPointApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
-                    deleteEvtaLorDocId(properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
+                deleteEvtaLorDocId(properties);
             }
         }
 
@@ -423,30 +406,18 @@ namespace renraVo
         {
             if (WordApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
-                    setEvtaLorDocId(docId, properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
+                setEvtaLorDocId(docId, properties);
             }
             else if (ExcelApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
-                    setEvtaLorDocId(docId, properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
+                setEvtaLorDocId(docId, properties);
             }
             else if (PowerPointApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
-                    setEvtaLorDocId(docId, properties);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties properties = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
+                setEvtaLorDocId(docId, properties);
             }
         }
 
@@ -477,49 +448,37 @@ namespace renraVo
             {
                 try
                 {
-                    try
-                    {
-                        Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
-                        return isHandledByEvtaLor(props);
-                    }
-                    catch (System.Exception)
-                    {
-                        return false;
-                    }
+                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
+                    return isHandledByEvtaLor(props);
                 }
-                finally { }
+                catch (System.Exception)
+                {
+                    return false;
+                }
             }
             else if (ExcelApp() != null)
             {
                 try
                 {
-                    try
-                    {
-                        Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
-                        return isHandledByEvtaLor(props);
-                    }
-                    catch (System.Exception)
-                    {
-                        return false;
-                    }
+                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
+                    return isHandledByEvtaLor(props);
                 }
-                finally { }
+                catch (System.Exception)
+                {
+                    return false;
+                }
             }
             else if (PowerPointApp() != null)
             {
                 try
                 {
-                    try
-                    {
-                        Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
-                        return isHandledByEvtaLor(props);
-                    }
-                    catch (System.Exception)
-                    {
-                        return false;
-                    }
+                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
+                    return isHandledByEvtaLor(props);
                 }
-                finally { }
+                catch (System.Exception)
+                {
+                    return false;
+                }
             }
             return false;
         }
@@ -528,30 +487,18 @@ namespace renraVo
         {
             if (WordApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
-                    return getEvtaLorDocId(props);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)WordApp().ActiveDocument.CustomDocumentProperties;
+                return getEvtaLorDocId(props);
             }
             else if (ExcelApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
-                    return getEvtaLorDocId(props);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)ExcelApp().ActiveWorkbook.CustomDocumentProperties;
+                return getEvtaLorDocId(props);
             }
             else if (PowerPointApp() != null)
             {
-                try
-                {
-                    Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
-                    return getEvtaLorDocId(props);
-                }
-                finally { }
+                Microsoft.Office.Core.DocumentProperties props = (Microsoft.Office.Core.DocumentProperties)PowerPointApp().ActivePresentation.CustomDocumentProperties;
+                return getEvtaLorDocId(props);
             }
             // "-1" is returned when no Office host is active. getEvtaLorDocId returns the same
             // value when the property is missing.
@@ -1098,25 +1045,21 @@ namespace renraVo
 
         private bool hasAttachments(Inspector inspector)
         {
-            try
+            MailItem mailItem = inspector.CurrentItem as MailItem;
+            if (mailItem != null)
             {
-                MailItem mailItem = inspector.CurrentItem as MailItem;
-                if (mailItem != null)
-                {
-                    return (mailItem.Attachments.Count > 0);
-                }
-
-                MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
-                if (meetingItem != null) {
-                    return (meetingItem.Attachments.Count > 0);
-                }
-
-                DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
-                if (documentItem != null) {
-                    return (documentItem.Attachments.Count > 0);
-                }
+                return (mailItem.Attachments.Count > 0);
             }
-            finally { }
+
+            MeetingItem meetingItem = inspector.CurrentItem as MeetingItem;
+            if (meetingItem != null) {
+                return (meetingItem.Attachments.Count > 0);
+            }
+
+            DocumentItem documentItem = inspector.CurrentItem as DocumentItem;
+            if (documentItem != null) {
+                return (documentItem.Attachments.Count > 0);
+            }
             return false;
         }
 
@@ -1324,7 +1267,6 @@ namespace renraVo
                 // The call blocks the Office UI until the worker exits. Its exit code is not
                 // evaluated.
                 printComProc.WaitForExit();
-                int exitCode = printComProc.ExitCode;
                 printComProc.Close();
             }
             else {

@@ -137,13 +137,11 @@ namespace renraVo
             System.Collections.ArrayList items = new ArrayList();
             this.theAttachments = attachments;
             this.attachmentView.Columns.Add("Folgende Anhänge archivieren:", -2, HorizontalAlignment.Left);
-            int c = 0;
-            for (; c < attachments.Count;)
+            for (int c = 0; c < attachments.Count; c++)
             {
                 System.Windows.Forms.ListViewItem item = new ListViewItem(attachments[c + 1].FileName, 0);
                 if (c == 0) item.Checked = true;
                 items.Add(item);
-                c++;
             }
             System.Windows.Forms.ListViewItem[] values = items.ToArray(typeof(System.Windows.Forms.ListViewItem)) as System.Windows.Forms.ListViewItem[];
             this.attachmentView.Items.AddRange(values);
@@ -152,12 +150,10 @@ namespace renraVo
         private void m_bOK_Click(object sender, EventArgs e)
         {
             this.selectedAttachments = new System.Collections.ArrayList();
-            int c = 0;
-            for (; c < attachmentView.Items.Count; )
+            for (int c = 0; c < attachmentView.Items.Count; c++)
             {
                 if (attachmentView.Items[c].Checked)
                     this.selectedAttachments.Add(theAttachments[c + 1]);
-                c++;
             }
             Close();
         }
